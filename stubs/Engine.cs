@@ -69,7 +69,7 @@ namespace UnityEngine
             if (loading is int index) Load(index);
         }
 
-        /// <summary>Begins a contact: both objects' scripts get OnTriggerEnter2D with the other's collider.</summary>
+        /// <summary>Begins a contact: both objects' scripts get OnTriggerEnter2D with the other's Collider2D (added where it has none).</summary>
         public static void Touch(GameObject a, GameObject b)
         {
             contacts.Add((a, b));
