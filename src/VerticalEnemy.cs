@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Moves vertically at speed and is destroyed outside stopDown..stopUp. It can also bounce between
+/// Moves vertically at speedUp or speedDown (speed where unset) and is destroyed outside stopDown..stopUp. It can also bounce between
 /// limitDown and limitUp.
 /// </summary>
 public class VerticalEnemy : MonoBehaviour
@@ -59,12 +59,12 @@ public class VerticalEnemy : MonoBehaviour
             //Choper si il va vers le haut ou le bas
             if (reverseY == true)
             {
-                transform.Translate(Vector2.up * Time.deltaTime * speed);
+                transform.Translate(Vector2.up * Time.deltaTime * speedUp);
             }
 
             else
             {
-                transform.Translate(Vector2.down * Time.deltaTime * speed);
+                transform.Translate(Vector2.down * Time.deltaTime * speedDown);
             }
 
             //Detruire le sprite s'il depasse les limites

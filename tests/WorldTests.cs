@@ -94,8 +94,10 @@ public class WorldTests : SceneTest
     [Fact]
     public void AVerticalEnemyIsRemovedPastItsStopsOrByTheTouchItsFlagAsksFor()
     {
-        Enemy("falling");
-        Enemy("rising").reverseY = true;
+        Enemy("falling").speedDown = 2.5f;
+        VerticalEnemy rising = Enemy("rising");
+        rising.reverseY = true;
+        rising.speedUp = 2.5f;
         VerticalEnemy byDestroyer = Enemy("by destroyer"), byDoor = Enemy("by door");
         byDestroyer.canMove = byDoor.canMove = false;
         byDestroyer.onColliderDestroy = byDoor.onDoorDestroy = true;
@@ -103,8 +105,8 @@ public class WorldTests : SceneTest
         Engine.Touch(byDestroyer.gameObject, door);
         Engine.Touch(byDoor.gameObject, destroyer);
         Steps(2, 0.5f);
-        Assert.Equal(-2, GameObject.Find("falling").transform.position.y);
-        Assert.Equal(2, GameObject.Find("rising").transform.position.y);
+        Assert.Equal(-2.5f, GameObject.Find("falling").transform.position.y);
+        Assert.Equal(2.5f, rising.transform.position.y);
         Assert.NotNull(GameObject.Find("by destroyer"));
         Assert.NotNull(GameObject.Find("by door"));
         Engine.Touch(byDestroyer.gameObject, destroyer);
